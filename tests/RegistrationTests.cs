@@ -134,6 +134,16 @@ namespace wintogo.Tests
             Assert.False(File.Exists(settings));
         }
 
+        [Fact]
+        public void Language_zh_CN_shows_the_Chinese_title_and_messages()
+        {
+            IniFile.WriteVal("Main", "Language", "zh-CN", settings);
+            Open();
+
+            Assert.Equal("注册", Find<Label>(form, "lblTitle").Text);
+            Assert.Equal("请同时输入邮箱和许可证。", Register(out _));
+        }
+
         [Theory]
         [InlineData("btnTrial")]
         [InlineData("label15")]
