@@ -43,7 +43,7 @@ namespace wintogo.Utility
             {
                 return "";
             }
-            var lines = new List<string>(File.ReadAllLines(path));
+            var lines = File.ReadAllLines(path);
             var index = Find(lines, section, key, out _);
             return index >= 0 ? lines[index].Substring(lines[index].IndexOf('=') + 1).Trim() : "";
         }
@@ -52,7 +52,7 @@ namespace wintogo.Utility
         /// The line of key in section, or -1. sectionEnd is the line after the section's last
         /// entry, or -1 where the section is absent.
         /// </summary>
-        private static int Find(List<string> lines, string section, string key, out int sectionEnd)
+        private static int Find(IList<string> lines, string section, string key, out int sectionEnd)
         {
             sectionEnd = -1;
             var inSection = false;
