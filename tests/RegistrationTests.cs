@@ -28,11 +28,10 @@ namespace wintogo.Tests
             File.Delete(settings);
         }
 
-        private Registration Open()
+        private void Open()
         {
             form = new Registration();
             form.Show();
-            return form;
         }
 
         private static T Find<T>(Control parent, string name) where T : Control
