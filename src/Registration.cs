@@ -152,7 +152,7 @@ namespace wintogo.Forms
         {
         }
 
-        private void transparentLabel1_Click(object sender, EventArgs e)
+        private void lblTitle_Click(object sender, EventArgs e)
         {
         }
 
@@ -291,7 +291,7 @@ namespace wintogo.Forms
             lblTitle.Name = "lblTitle";
             lblTitle.TabStop = false;
             lblTitle.TextAlign = ContentAlignment.TopLeft;
-            lblTitle.Click += transparentLabel1_Click;
+            lblTitle.Click += lblTitle_Click;
             // 
             // btnBuy
             // 
